@@ -85,7 +85,7 @@ namespace LordeTo.Binding
 
         /// <summary>
         /// Proposes a host name as cn plus the domain; for example, "srv1" under
-        /// DC=corp,DC=ex,DC=com gives "srv1.ex.com".
+        /// DC=corp,DC=ex,DC=com gives "srv1.corp.ex.com".
         /// </summary>
         public static string InitServerName(Data data, string current, bool init)
         {
@@ -142,8 +142,8 @@ namespace LordeTo.Binding
 
                 var parentDn = ADUtil.PathToDistinguishedName(parent);
                 var parts = ADUtil.ExtractParts(parentDn, "DC");
-                // The first DC component is skipped: DC=corp,DC=ex,DC=com yields "ex.com".
-                return string.Join(".", parts.Skip(1));
+                // All DC components are joined: DC=corp,DC=ex,DC=com yields "corp.ex.com".
+                return string.Join(".", parts);
             }
         }
     }

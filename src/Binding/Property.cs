@@ -8,9 +8,9 @@ namespace LordeTo.Binding {
     /// </summary>
     public abstract class Property {
         public readonly string PropertyName;
-        private readonly LordeTo.Validator _validator;
+        private readonly Validator _validator;
         public readonly string Name;
-        public Property(string localName, LordeTo.Validator validator, string prefix) {
+        public Property(string localName, Validator validator, string prefix) {
             this.Name = localName;
             if (prefix == null)
                 prefix = "";
@@ -149,6 +149,26 @@ namespace LordeTo.Binding {
                     // value differs from it.
                     if (! value.Equals(content))
                         base.SetValue(data, new[] {content, value});
+                }
+            }
+
+            /// <summary>
+            /// Remove an item from a "multi valued" AD attribute
+            /// </summary>
+            public void RemoveValue(Data dataRaw, ElementType value) {
+                // Applied to each underlying object separately; the rest is stored in the same
+                // shape as SetValue: none clears, one is stored bare, more stay an array.
+                foreach (var data in dataRaw.IndividualDatas) {
+                    var content = GetValueRaw(data).RawValue;
+                    if (content is Array) {
+                        var contentList = (object[])content;
+                        var rest = contentList.Where(o => !value.Equals(o)).ToArray();
+                        if (rest.Length != contentList.Length)
+                            SetValue(data, rest);
+                        continue;
+                    }
+                    if (content != null && value.Equals(content))
+                        base.SetValue(data, null);
                 }
             }
         }

@@ -47,6 +47,17 @@ namespace LordeTo.Controls
 			AnyContainer
 		}
 
+		/// <summary>
+		/// How strictly references must come from the directory: Value lets computers be typed in
+		/// by name, Free lets every object type be.
+		/// </summary>
+		public enum ObjectReferenceCheck
+		{
+			Strict = 0,
+			Value = 1,
+			Free = 2
+		}
+
 		private BrowsableObjectType _objectType = BrowsableObjectType.Users;
 
 		public const int DSBI_ENTIREDIRECTORY = 0x00090000;
@@ -294,6 +305,12 @@ namespace LordeTo.Controls
 		private interface ICommonQuery
 		{
 			void OpenQueryWindow(IntPtr hWndParent, ref OPENQUERYWINDOW pQueryWnd, out IntPtr pDataObject);
+		}
+
+		[ComImport]
+		[Guid("8A23E65E-31C2-11D0-891C-00A024AB2DBB")]
+		private class CommonQuery
+		{
 		}
 
 		[StructLayout(LayoutKind.Sequential, Pack = 4)]

@@ -1,4 +1,4 @@
-using LordeTo.Binding.Property;
+using static LordeTo.Binding.Property;
 using LordeTo.UI;
 using System;
 namespace LordeTo.Controls

@@ -1,5 +1,5 @@
 using LordeTo.Binding;
-using LordeTo.Binding.Property;
+using static LordeTo.Binding.Property;
 using LordeTo.UI;
 using System;
 using System.Windows.Forms;
