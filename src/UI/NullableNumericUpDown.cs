@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 using LordeTo.Binding;
@@ -61,6 +62,17 @@ namespace LordeTo.UI
 			base.ValidateEditText();
 			if (wasNull)
 				OnValueChanged(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// With AutoSize, wide enough for the largest value.
+		/// </summary>
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			var size = base.GetPreferredSize(proposedSize);
+			if (AutoSize)
+				size.Width = Math.Max(size.Width, TextRenderer.MeasureText(Maximum.ToString(ThousandsSeparator ? "N0" : "F0"), Font).Width + 24);
+			return size;
 		}
 
 		public DataBinding Bind(ControlBase controlBase, Property.UInt property, Control showError = null)
