@@ -15,13 +15,13 @@ namespace LordeTo.Controls
 	/// </summary>
 	public class ADObjectListControl : ADObjectControlBase
 	{
-		private readonly ListView list = new ListView { Name = "list", View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true, HideSelection = false, Dock = DockStyle.Fill };
+		private readonly ListView list = new ListView { Name = "listObjects", View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true, HideSelection = false, Dock = DockStyle.Fill };
 		private Binding.Property.List<string> _property;
 		private List<string> _initial = new List<string>();
 
 		public ADObjectListControl()
 		{
-			var buttonAdd = new Button { Name = "buttonAdd", Text = "Add..." };
+			var buttonAdd = new Button { Name = "buttonPick", Text = "Add..." };
 			var buttonRemove = new Button { Name = "buttonRemove", Text = "Remove" };
 			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
 			buttons.Controls.AddRange(new Control[] { buttonAdd, buttonRemove });

@@ -50,10 +50,10 @@ namespace LordeTo.Tests
 				picker.Find<TextBox>("textNames").Text = "CN=Bob,OU=Staff,DC=example,DC=com\nCN=Ann,OU=Staff,DC=example,DC=com";
 				picker.Find<Button>("buttonOK").PerformClick();
 			});
-			recipients.Find<Button>("buttonAdd").PerformClick();
+			recipients.Find<Button>("buttonPick").PerformClick();
 			Assert.Equal(new[] { "CN=Ann,OU=Staff,DC=example,DC=com", "CN=Bob,OU=Staff,DC=example,DC=com" }, recipients.GetItems());
 
-			var list = recipients.Find<ListView>("list");
+			var list = recipients.Find<ListView>("listObjects");
 			list.Items[0].Selected = true;
 			recipients.Find<Button>("buttonRemove").PerformClick();
 			Assert.True(page.IsDirty);

@@ -117,5 +117,28 @@ namespace LordeTo.Tests
 			Assert.Equal("pop3", data.Objects[0]["lanmedorDisabledFeatures"]);
 			Assert.Equal(new object[] { "imap", "custom1", "pop3" }, data.Objects[1]["lanmedorDisabledFeatures"]);
 		}
+
+		[Fact]
+		public void ArchivingDropDownEditsTheArchiveServers()
+		{
+			var data = new FakeData("CN=Ann", null, FakeData.Object("lanmedorUserArchiveServers", "arch1"));
+			var page = UITest.Show<FeaturesPropertyPage>(data);
+			UITest.Answer<ArchiverDialog>(dialog =>
+			{
+				dialog.Find<TextBox>("textBoxValue").Text = "arch2";
+				dialog.Find<Button>("buttonAdd").PerformClick();
+				dialog.Find<Button>("buttonOK").PerformClick();
+			});
+			// The list shows its controls when it paints.
+			Application.DoEvents();
+			page.Find<ControlListView>("listFeatures").Controls.OfType<ComboBox>().First().DroppedDown = true;
+			for (var i = 0; i < 100 && !page.IsDirty; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			Assert.True(page.ApplyChanges(true));
+			Assert.Equal(new object[] { "arch1", "arch2" }, data.Objects[0]["lanmedorUserArchiveServers"]);
+		}
 	}
 }
