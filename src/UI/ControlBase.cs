@@ -164,7 +164,8 @@ namespace LordeTo.UI
 		{
 			base.OnPaint(e);
 			if (_borderVisible == BorderVisibleMode.TextOnly)
-				TextRenderer.DrawText(e.Graphics, Text, new Font(Font, FontStyle.Bold), Point.Empty, Enabled ? ForeColor : SystemColors.GrayText);
+				using (var font = new Font(Font, FontStyle.Bold))
+					TextRenderer.DrawText(e.Graphics, Text, font, Point.Empty, Enabled ? ForeColor : SystemColors.GrayText);
 		}
 	}
 }
