@@ -79,7 +79,6 @@ namespace LordeTo.UI
 				}
 				OnDataChanged(value);
 				UpdateEnabled();
-				this.FindAncestor<PropertyPageBase>()?.UpdateDirty();
 			}
 		}
 

@@ -15,7 +15,6 @@ namespace LordeTo.UI
 	public class PropertyPageBase : UserControl
 	{
 		private Data _data;
-		private bool _multiEdit = true;
 		private bool _isDirty;
 		private List<HasLanmedorSwitch> _switches;
 
@@ -25,11 +24,7 @@ namespace LordeTo.UI
 		/// False disables the page's content when the data holds several objects.
 		/// </summary>
 		[Category("Lanmedor")]
-		public bool MultiEdit
-		{
-			get { return _multiEdit; }
-			set { _multiEdit = value; }
-		}
+		public bool MultiEdit { get; set; } = true;
 
 		/// <summary>
 		/// Raised when the page turns dirty or clean.
@@ -51,7 +46,7 @@ namespace LordeTo.UI
 				}
 				foreach (var control in this.GetControlsOfType<ControlBase>())
 					control.Data = value;
-				if (!_multiEdit)
+				if (!MultiEdit)
 					foreach (Control control in Controls)
 						control.Enabled = value == null || value.Kind != DataKind.Multi;
 				UpdateAutoEnable();
