@@ -43,7 +43,9 @@ namespace LordeTo.UI
 
 		protected override void UpdateEditText()
 		{
-			if (_isNull)
+			if (UserEdit)
+				ValidateEditText();
+			else if (_isNull)
 				Text = "";
 			else
 				base.UpdateEditText();

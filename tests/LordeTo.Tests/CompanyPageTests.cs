@@ -38,6 +38,27 @@ namespace LordeTo.Tests
 		}
 
 		[Fact]
+		public void HardLimitTakesWhatIsTypedWhenTheFocusLeaves()
+		{
+			var data = Company();
+			var page = UITest.Show<CompanyQuotaPropertyPage>(data);
+			var quota = page.Find<QuotaControl>("quotaCompany");
+			var hardInput = quota.Find<StorageSizeInput>("sizeHardLimit");
+			var hard = hardInput.Find<NumericUpDown>("numericValue").Find<TextBox>();
+			var soft = quota.Find<StorageSizeInput>("sizeSoftLimit").Find<NumericUpDown>("numericValue").Find<TextBox>();
+
+			UITest.Type(hard, "", soft);
+			Assert.True(page.ApplyChanges(true));
+			Assert.False(data.Objects[0].ContainsKey("lanmedorQuotaHard"));
+
+			Assert.Equal("Mb", hardInput.Find<ComboBox>("comboBoxUnit").Text);
+			UITest.Type(hard, "3", soft);
+			Assert.Equal("3", hard.Text);
+			Assert.True(page.ApplyChanges(true));
+			Assert.Equal(3, data.Objects[0]["lanmedorQuotaHard"]);
+		}
+
+		[Fact]
 		public void RecipientListAddsThroughThePickerSkipsDuplicatesAndRemoves()
 		{
 			var data = Company();

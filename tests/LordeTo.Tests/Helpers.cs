@@ -96,6 +96,19 @@ namespace LordeTo.Tests
 		}
 
 		/// <summary>
+		/// Types into a text box as a user does, then moves the focus on to another control.
+		/// </summary>
+		public static void Type(TextBox textBox, string text, Control next)
+		{
+			textBox.FindForm().Activate();
+			textBox.Focus();
+			Application.DoEvents();
+			textBox.Text = text;
+			next.Focus();
+			Application.DoEvents();
+		}
+
+		/// <summary>
 		/// Answers the next modal dialog of type T once it is open.
 		/// </summary>
 		public static void Answer<T>(Action<T> answer) where T : Form
