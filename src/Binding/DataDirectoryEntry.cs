@@ -190,8 +190,17 @@ namespace LordeTo.Binding
             STGMEDIUM medium;
             dataObject.GetData(ref formatetc, out medium);
 
-            // The HGLOBAL is read as a pointer directly; the medium is not released here.
-            var objectInfos = ReadDataPaths(medium.unionmember);
+            // The HGLOBAL is read as a pointer directly, then freed, unless its owner releases it.
+            DSObject[] objectInfos;
+            try
+            {
+                objectInfos = ReadDataPaths(medium.unionmember);
+            }
+            finally
+            {
+                if (medium.pUnkForRelease == null)
+                    Marshal.FreeHGlobal(medium.unionmember);
+            }
             var objects = ReadDataFromPaths(objectInfos);
             if (objects == null)
             {

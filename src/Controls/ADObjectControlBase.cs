@@ -388,7 +388,10 @@ namespace LordeTo.Controls
 				if (pDataObject == IntPtr.Zero)
 					return null;
 
-				using (var data = DataDirectoryEntry.FromDataObject((System.Runtime.InteropServices.ComTypes.IDataObject)Marshal.GetObjectForIUnknown(pDataObject)))
+				// The wrapper holds its own reference, so the window's one is released.
+				var dataObject = (System.Runtime.InteropServices.ComTypes.IDataObject)Marshal.GetObjectForIUnknown(pDataObject);
+				Marshal.Release(pDataObject);
+				using (var data = DataDirectoryEntry.FromDataObject(dataObject))
 				{
 					if (!multi)
 					{

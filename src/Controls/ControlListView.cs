@@ -33,6 +33,8 @@ namespace LordeTo.Controls {
 		public void ClearItems() {
 			Items.Clear();
 			_columnSizes.Clear();
+			foreach (var control in Controls.Cast<Control>().ToList())
+				control.Dispose();
 			Controls.Clear();
 		}
 
@@ -78,6 +80,16 @@ namespace LordeTo.Controls {
 		}
 
 		protected override void OnDrawItem(DrawListViewItemEventArgs e) {
+			// A scroll paints only the rows that come into view, so the controls of the rows out of
+			// view are hidden here.
+			foreach (ListViewItem item in Items)
+				if (!InView(item))
+					foreach (var subItem in item.SubItems.OfType<ControlSubItem>())
+						subItem.Control.Visible = false;
+		}
+
+		private bool InView(ListViewItem item) {
+			return item.Index >= TopItem.Index && item.Bounds.Top < ClientSize.Height;
 		}
 
 		protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e) {
@@ -90,7 +102,7 @@ namespace LordeTo.Controls {
 				// Controls are repositioned on every paint, so they follow scrolling and column
 				// resizing without separate layout code.
 				control.Control.SetBounds(e.Bounds.X + ControlMargin.Left, e.Bounds.Y + ControlMargin.Top, e.Bounds.Width - ControlMargin.Horizontal, e.Bounds.Height - ControlMargin.Vertical);
-				control.Control.Visible = true;
+				control.Control.Visible = InView(e.Item);
 			}
 		}
 

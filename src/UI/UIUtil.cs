@@ -66,7 +66,7 @@ namespace LordeTo.UI
 						// such property, its ToString text is measured instead.
 						var pro = obj.GetType().GetProperty(comboBox.DisplayMember);
 						if (pro != null)
-							itemType = pro.GetValue(obj, null).ToString();
+							itemType = System.Convert.ToString(pro.GetValue(obj, null));
 					}
 
 				temp = TextRenderer.MeasureText(itemType, comboBox.Font).Width;

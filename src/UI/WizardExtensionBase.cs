@@ -65,8 +65,9 @@ namespace LordeTo.UI
 		public virtual void OnError(IntPtr hWnd, IntPtr hr, DSA_NEWOBJ_CTX uContext)
 		{
 			var errorCode = hr.ToInt64();
-			// This HRESULT gets the name-in-use message. All other codes show the system text.
-			if (errorCode == 0x80071392L)
+			// This HRESULT gets the name-in-use message. All other codes show the system text. Only
+			// the low 32 bits hold it, whether the upper ones come sign-extended or not.
+			if ((int)errorCode == unchecked((int)0x80071392))
 			{
 				var upn = _data.GetValue("userPrincipalName");
 				MessageBox.Show(Resources.NameInUse_Message, Resources.NameInUse_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -103,6 +103,23 @@ namespace LordeTo.Tests
 		}
 
 		[Fact]
+		public void FeaturesListShowsOnlyTheControlsOfTheRowsInView()
+		{
+			var keys = Enumerable.Range(1, 40).Select(i => (object)("custom" + i)).ToArray();
+			var page = UITest.Show<FeaturesPropertyPage>(new FakeData("CN=Ann", null, FakeData.Object("lanmedorEnabledFeatures", keys)));
+			var list = page.Find<ControlListView>("listFeatures");
+			var combos = list.Controls.OfType<ComboBox>().ToArray();
+			Application.DoEvents();
+			Assert.True(combos.First().Visible);
+			Assert.False(combos.Last().Visible);
+
+			list.EnsureVisible(combos.Length - 1);
+			Application.DoEvents();
+			Assert.False(combos.First().Visible);
+			Assert.True(combos.Last().Visible);
+		}
+
+		[Fact]
 		public void FeaturesOfSeveralUsersMergeIntoConflictsThatStayUntouched()
 		{
 			var data = new FakeData(null, null,
