@@ -220,7 +220,7 @@ namespace LordeTo.Controls
 			}
 
 			// users, groups, users & groups, computers and contacts have an own UI for selecting
-			var portDialog = new DirectoryObjectPickerDialog
+			var pickerDialog = new DirectoryObjectPickerDialog
 			{
 				AllowedObjectTypes = PickerObjectType,
 				DefaultObjectTypes = PickerObjectType,
@@ -232,11 +232,11 @@ namespace LordeTo.Controls
 
 			// Only OK returns a value; cancelling returns null, which the ShowPickerMulti cast
 			// turns into a null array.
-			if (portDialog.ShowDialog() == DialogResult.OK)
+			if (pickerDialog.ShowDialog() == DialogResult.OK)
 			{
 				if (multi)
-					return portDialog.SelectedObjects.Select(obj => GetObjectProperty(obj)).ToArray();
-				return GetObjectProperty(portDialog.SelectedObject);
+					return pickerDialog.SelectedObjects.Select(obj => GetObjectProperty(obj)).ToArray();
+				return GetObjectProperty(pickerDialog.SelectedObject);
 			}
 
 			return null;

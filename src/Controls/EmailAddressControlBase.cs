@@ -81,8 +81,8 @@ namespace LordeTo.Controls {
 					return null;
 				// Any match counts as a duplicate, including the entry being edited if it already
 				// holds this address.
-				var error = FindUserByEmail(value.ToString());
-				if (error != null)
+				var existingPath = FindUserByEmail(value.ToString());
+				if (existingPath != null)
 					return Resources.EmailAddressDialog_ErrorDuplicate;
 				return null;
 			}

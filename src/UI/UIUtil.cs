@@ -55,23 +55,22 @@ namespace LordeTo.UI
 		{
 			// Result is the widest item text in pixels at the combo's font. An empty list gives 0.
 			var maxWidth = 0;
-			var temp = 0;
 			foreach (var obj in comboBox.Items)
 			{
-				var itemType = obj.ToString();
+				var itemText = obj.ToString();
 				if (comboBox.DisplayMember != null)
 					if (obj != null)
 					{
 						// DisplayMember names a property found by reflection. If the item has no
 						// such property, its ToString text is measured instead.
-						var pro = obj.GetType().GetProperty(comboBox.DisplayMember);
-						if (pro != null)
-							itemType = System.Convert.ToString(pro.GetValue(obj, null));
+						var displayProperty = obj.GetType().GetProperty(comboBox.DisplayMember);
+						if (displayProperty != null)
+							itemText = System.Convert.ToString(displayProperty.GetValue(obj, null));
 					}
 
-				temp = TextRenderer.MeasureText(itemType, comboBox.Font).Width;
-				if (temp > maxWidth)
-					maxWidth = temp;
+				var width = TextRenderer.MeasureText(itemText, comboBox.Font).Width;
+				if (width > maxWidth)
+					maxWidth = width;
 			}
 			return maxWidth;
 		}
