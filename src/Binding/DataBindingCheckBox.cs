@@ -70,7 +70,7 @@ namespace LordeTo.Binding
         /// </summary>
         public override void ApplyChanges(Data data)
         {
-            ((Property) _property).SetValue(data, (bool) Value ? 1 : 0);
+            _property.SetValue(data, (bool) Value ? 1 : 0);
         }
 
         public override object Value

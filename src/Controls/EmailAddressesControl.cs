@@ -184,7 +184,7 @@ namespace LordeTo.Controls
 			{
 				// The default is marked by identity, not by text, so it stays the default after
 				// its text is edited, and an equal text among the others is not taken for it.
-				if ((object)item == (object)_defaultItem)
+				if (item == _defaultItem)
 					defaultNewAddr = item.Text;
 				else
 					othersNewAddr.Add(item.Text);
@@ -213,7 +213,7 @@ namespace LordeTo.Controls
 			// With equal counts, finding every other text in the original means nothing changed,
 			// so order does not matter.
 			foreach (ListViewItem item in listAddresses.Items)
-				if ((object)item != (object)_defaultItem)
+				if (item != _defaultItem)
 					if (!_othersOriginal.Contains(item.Text))
 						return true;
 			return false;

@@ -95,7 +95,7 @@ namespace LordeTo.Controls
 			public override void SetValue(Data data, object value)
 			{
 				// A null value maps to None, which falls to the default case and writes nothing.
-				UserClass uc = (UserClass)(((UserClass?)value) ?? (UserClass)(-1));
+				UserClass uc = (UserClass?)value ?? UserClass.None;
 				switch (uc)
 				{
 					case UserClass.ActiveUser:
@@ -112,7 +112,7 @@ namespace LordeTo.Controls
 						break;
 					case UserClass.Administrator:
 					case UserClass.SystemAdministrator:
-						PROPERTY_ADMIN.SetValue(data, (object)(uc == UserClass.Administrator ? 1 : 2));
+						PROPERTY_ADMIN.SetValue(data, uc == UserClass.Administrator ? 1 : 2);
 						PROPERTY_SHARED_STORE_ONLY.SetValue(data, false);
 						PROPERTY_RESOURCE_TYPE.SetValue(data, null);
 						break;

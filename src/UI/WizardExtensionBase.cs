@@ -28,8 +28,7 @@ namespace LordeTo.UI
 			// Pages without their own title show the wizard title taken from Initialize.
 			if (string.IsNullOrEmpty(title))
 				title = _wizardTitle;
-			var page = base.CreateWrapper(title, pageType, data);
-			return page;
+			return base.CreateWrapper(title, pageType, data);
 		}
 
 		public override void OnPageCreated(PropertyPageBase page)
@@ -69,7 +68,6 @@ namespace LordeTo.UI
 			// the low 32 bits hold it, whether the upper ones come sign-extended or not.
 			if ((int)errorCode == unchecked((int)0x80071392))
 			{
-				var upn = _data.GetValue("userPrincipalName");
 				MessageBox.Show(Resources.NameInUse_Message, Resources.NameInUse_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else
