@@ -180,9 +180,9 @@ namespace LordeTo.Controls
 
 		protected bool IsFreeEditable
 		{
-			// Computers become free-editable from a check level of 1, every other object type only
-			// from 2.
-			get { return (int)Constants.Global.OBJECT_REFERENCE_CHECK >= (ObjectType == BrowsableObjectType.Computers ? 1 : 2); }
+			// Computers become free-editable from the Value check level, every other object type
+			// only from Free.
+			get { return Constants.Global.OBJECT_REFERENCE_CHECK >= (ObjectType == BrowsableObjectType.Computers ? ObjectReferenceCheck.Value : ObjectReferenceCheck.Free); }
 		}
 
 		[System.ComponentModel.Category("Lanmedor")]
