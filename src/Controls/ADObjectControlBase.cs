@@ -89,24 +89,24 @@ namespace LordeTo.Controls
 			public const int MAX_PATH = 256;
 			public int Size;
 			public IntPtr OwnerHandle;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string Caption;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string Title;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string Root;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string Path;
 			public int PathSize;
 			public DSBI Flags;
 			public IntPtr Callback;
 			public int Param;
 			public ADS_FORMAT ReturnFormat;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string UserName;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string Password;
-			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string ObjectClass;
 			public int ObjectClassSize;
 		}
@@ -128,9 +128,9 @@ namespace LordeTo.Controls
 
 		private string _propertyName;
 		private bool _required;
-		private System.Windows.Forms.Control _errorLabel;
+		private Control _errorLabel;
 
-		[System.ComponentModel.Category("Lanmedor")]
+		[Category("Lanmedor")]
 		public BrowsableObjectType ObjectType
 		{
 			get { return _objectType; }
@@ -145,7 +145,7 @@ namespace LordeTo.Controls
 		{
 		}
 
-		[System.ComponentModel.Category("Lanmedor")]
+		[Category("Lanmedor")]
 		public string PropertyName
 		{
 			get { return _propertyName; }
@@ -156,7 +156,7 @@ namespace LordeTo.Controls
 			}
 		}
 
-		[System.ComponentModel.Category("Lanmedor")]
+		[Category("Lanmedor")]
 		public bool Required
 		{
 			get { return _required; }
@@ -167,8 +167,8 @@ namespace LordeTo.Controls
 			}
 		}
 
-		[System.ComponentModel.Category("Lanmedor")]
-		public System.Windows.Forms.Control ErrorLabel
+		[Category("Lanmedor")]
+		public Control ErrorLabel
 		{
 			get { return _errorLabel; }
 			set
@@ -185,7 +185,7 @@ namespace LordeTo.Controls
 			get { return Constants.Global.OBJECT_REFERENCE_CHECK >= (ObjectType == BrowsableObjectType.Computers ? ObjectReferenceCheck.Value : ObjectReferenceCheck.Free); }
 		}
 
-		[System.ComponentModel.Category("Lanmedor")]
+		[Category("Lanmedor")]
 		public PropertyMode Mode { get; set; }
 
 		protected virtual void OnPropertyChanged()
